@@ -19,6 +19,11 @@ public class AdHandler : MonoBehaviour
     public static string AdbuddizAndroidID = "YOUR_ADBUDDIZ_ANDROID_PUBLISHER_KEY";
     public static string AdbuddizIOSID = "YOUR_ADBUDDIZ_IOS_PUBLISHER_KEY";
 
+    void Awake()
+    {
+        Initialize();
+    }
+
     void OnEnable()
     {
         // Listen to all impression-related events

@@ -98,7 +98,7 @@ public class EveryplayButtons : MonoBehaviour {
 					}
 				} else {
 					// Metadata has to be set before StopRecording so it goes with the clip.
-					Everyplay.SetMetadata("lastTime", Prime31.P31Prefs.getInt("lastTime"));
+					Everyplay.SetMetadata("lastTime", Prime31.P31Prefs.getFloat("lastTime"));
 					Everyplay.StopRecording();
 					Everyplay.ShowSharingModal();
 					recordText.text = LanguageDictionary.stringList["RECORD"];

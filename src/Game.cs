@@ -314,6 +314,11 @@ public class Game : MonoBehaviour {
 	}
 
     public void SaveStats (){
+		// A tutorial run that reaches game over ends the tutorial.
+		if (Level.manager.tutorial == 1) {
+			PlayerPrefs.SetInt("newTutorial", 1);
+			P31Prefs.setInt("tutorial", 1);
+		}
 		P31Prefs.setInt("life",Life.balance);
 		P31Prefs.setFloat("lastTime",(float)Timer.secondsCount);
 		

@@ -12,8 +12,7 @@ public class LanguageDictionary : MonoBehaviour {
 	/// </summary>
 	public static Dictionary<string,string> stringList = new Dictionary<string, string>();
 	/// <summary>
-	/// Starts as English, so the first DetectLanguage call sees a listed language and takes the
-	/// device language.
+	/// The language in use, set by DetectLanguage.
 	/// </summary>
 	public static SystemLanguage systemLanguage = SystemLanguage.English;
 
@@ -30,13 +29,13 @@ public class LanguageDictionary : MonoBehaviour {
 	/// again at runtime to refresh the text.
 	/// </summary>
 	public static void DetectLanguage(){
-		if (systemLanguage==SystemLanguage.English || 
-			systemLanguage==SystemLanguage.Portuguese || 
-			systemLanguage==SystemLanguage.Spanish || 
-			systemLanguage==SystemLanguage.Dutch || 
-			systemLanguage==SystemLanguage.Japanese || 
-			systemLanguage==SystemLanguage.Italian || 
-			systemLanguage==SystemLanguage.French){
+		if (Application.systemLanguage==SystemLanguage.English || 
+			Application.systemLanguage==SystemLanguage.Portuguese || 
+			Application.systemLanguage==SystemLanguage.Spanish || 
+			Application.systemLanguage==SystemLanguage.Dutch || 
+			Application.systemLanguage==SystemLanguage.Japanese || 
+			Application.systemLanguage==SystemLanguage.Italian || 
+			Application.systemLanguage==SystemLanguage.French){
 			systemLanguage = Application.systemLanguage;
 		}else{
 			systemLanguage = SystemLanguage.English;
