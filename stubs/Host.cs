@@ -48,10 +48,10 @@ namespace Stubs
 		public static bool QuitRequested { get { return Application.quitRequested; } }
 		public static List<string> OpenedURLs { get { return Application.openedURLs; } }
 
-		/// <summary>The active objects of the scene, kept ones included.</summary>
+		/// <summary>The objects of the scene, inactive and kept ones included.</summary>
 		public static List<GameObject> SceneObjects()
 		{
-			return Engine.objects.FindAll(go => go.inScene && go.activeInHierarchy);
+			return Engine.objects.FindAll(go => go.inScene);
 		}
 
 		/// <summary>Ends everything, kept objects too, as a new start of the player would.</summary>

@@ -8,7 +8,8 @@ namespace UnityEngine
 	[Flags]
 	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezePosition = 14 }
 
-	/// <summary>Moves by its velocity under gravity each frame and rests on the course floor, y = 0.</summary>
+	/// <summary>Moves by its velocity under gravity each frame and rests on the course floor, y = 0,
+	/// where friction slows its sliding.</summary>
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
@@ -27,6 +28,11 @@ namespace UnityEngine
 			{
 				p.y = 0f;
 				if (velocity.y < 0f) velocity.y = 0f;
+			}
+			if (p.y == 0f && velocity.y <= 0f)
+			{
+				float speed = Mathf.Sqrt(velocity.x * velocity.x + velocity.z * velocity.z), slowed = speed - 6f * deltaTime;
+				velocity = slowed > 0f ? new Vector3(velocity.x * slowed / speed, velocity.y, velocity.z * slowed / speed) : new Vector3(0f, velocity.y, 0f);
 			}
 			transform.position = p;
 		}

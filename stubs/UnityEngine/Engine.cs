@@ -108,8 +108,8 @@ namespace UnityEngine
 			copy.tag = source.tag;
 			copy.SetActive(source.activeSelf);
 			if (source.transform is RectTransform) copy.AddComponent<RectTransform>();
-			copy.transform.CopyFrom(source.transform, false);
 			copy.transform.parent = parent;
+			copy.transform.CopyFrom(source.transform, false);
 			map[source] = copy;
 			map[source.transform] = copy.transform;
 			foreach (Component c in source.components)
