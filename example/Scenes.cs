@@ -410,7 +410,8 @@ public static class Scenes
 		Make("RestoreButton", options).AddComponent<RestoreButton>();
 		Make("FacebookFollow", options).AddComponent<FacebookFollow>();
 		Make("GameButton", options).AddComponent<GameButton>();
-		Make("Cheats", options).AddComponent<Cheats>();
+		// The creators' tools sit on a hidden panel of their own.
+		Make("Cheats", Make("Developer", options, 0, false)).AddComponent<Cheats>();
 		return options;
 	}
 

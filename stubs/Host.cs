@@ -65,6 +65,7 @@ namespace Stubs
 			Application.quitRequested = false;
 			Application.openedURLs.Clear();
 			Time.timeScale = 1f;
+			Time.time = Time.realtimeSinceStartup = 0f;
 		}
 	}
 }

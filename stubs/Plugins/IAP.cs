@@ -23,6 +23,8 @@ namespace Prime31
 
 	public static class IAP
 	{
+		public static int restoresAsked;
+
 		public static void purchaseNonconsumableProduct(string productId, Action<bool, string> completionHandler)
 		{
 			completionHandler(false, "not paid");
@@ -30,6 +32,7 @@ namespace Prime31
 
 		public static void restoreCompletedTransactions(Action<List<string>> completionHandler)
 		{
+			restoresAsked++;
 			completionHandler(new List<string>());
 		}
 	}

@@ -8,8 +8,8 @@ namespace UnityEngine
 	[Flags]
 	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezePosition = 14 }
 
-	/// <summary>Moves by its velocity under gravity each frame and rests on the course floor, y = 0,
-	/// where friction slows its sliding.</summary>
+	/// <summary>Moves by its velocity under the project's gravity each frame and rests on the course
+	/// floor, y = 0, where friction slows its sliding.</summary>
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
@@ -19,7 +19,8 @@ namespace UnityEngine
 		internal void Step(float deltaTime)
 		{
 			if (isKinematic) return;
-			velocity.y -= 9.81f * deltaTime;
+			// The project's gravity: a jump lands in about 0.8 s, when Player shows the dust.
+			velocity.y -= 20f * deltaTime;
 			if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) velocity.x = 0f;
 			if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) velocity.y = 0f;
 			if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) velocity.z = 0f;
