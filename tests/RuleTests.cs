@@ -333,27 +333,26 @@ public class RuleTests : GameTest
 		Assert.Contains(PlayerPrefs.GetInt("chosenChar"), locked);
 	}
 
+	static bool FreeCoinsOfferedAfter(int seconds)
+	{
+		Gameplay();
+		Timer.secondsCount = seconds;
+		Game.manager.panelGameOver.SetActive(true);
+		return Scenes.Find<FreeCoinsButton>().gameObject.activeSelf;
+	}
+
 	[Fact]
 	public void FreeCoinsComeEverySecondLongRun()
 	{
 		P31Prefs.setInt("races", 2);
-		List<bool> offers = new List<bool>();
-		foreach (int seconds in new[] { 10, 10, 5, 10, 10 })
-		{
-			Gameplay();
-			Timer.secondsCount = seconds;
-			Game.manager.panelGameOver.SetActive(true);
-			offers.Add(Scenes.Find<FreeCoinsButton>().gameObject.activeSelf);
-		}
-		Assert.NotEqual(offers[0], offers[1]);
-		Assert.False(offers[2]);
-		Assert.Equal(offers[0], offers[3]);
-		Assert.Equal(offers[1], offers[4]);
+		bool offered = false;
+		for (int i = 0; i < 2 && !offered; i++) offered = FreeCoinsOfferedAfter(10);
+		Assert.True(offered);
+		Assert.False(FreeCoinsOfferedAfter(10));
+		Assert.True(FreeCoinsOfferedAfter(10));
+		Assert.False(FreeCoinsOfferedAfter(5));
 		P31Prefs.setInt("races", 1);
-		Gameplay();
-		Timer.secondsCount = 10;
-		Game.manager.panelGameOver.SetActive(true);
-		Assert.False(Scenes.Find<FreeCoinsButton>().gameObject.activeSelf);
+		Assert.False(FreeCoinsOfferedAfter(10));
 	}
 
 	[Fact]

@@ -63,13 +63,12 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		public RuntimeAnimatorController runtimeAnimatorController;
-		/// <summary>Every trigger set, in order, for the host to read.</summary>
+		/// <summary>Every trigger set, in order, and the integers, for the host to read.</summary>
 		public List<string> triggersSet = new List<string>();
-		Dictionary<string, int> integers = new Dictionary<string, int>();
+		public Dictionary<string, int> integers = new Dictionary<string, int>();
 
 		public void SetTrigger(string name) { triggersSet.Add(name); }
 		public void SetInteger(string name, int value) { integers[name] = value; }
-		public int GetInteger(string name) { return integers.TryGetValue(name, out int v) ? v : 0; }
 	}
 
 	public class AnimationState

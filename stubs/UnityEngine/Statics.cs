@@ -14,7 +14,7 @@ namespace UnityEngine
 	}
 
 	public enum KeyCode { A, D, W, Escape, Joystick1Button0, Joystick1Button3 }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved }
 
 	public struct Touch
 	{
