@@ -25,7 +25,7 @@ public static class Program
 		Console.WriteLine("After 12 s: time " + Timer.secondsCount + " s, coins " + Bank.balance + ", water " + Level.manager.water
 			+ ", jumps " + Player.controller.jumps + ", energy " + Energy.size.y.ToString("F2"));
 
-		HitFirst(12, "a stump");
+		RunInto(12, "a stump");
 		Play(1f);
 		GetUpButton getUp = Scenes.Find<GetUpButton>();
 		Console.WriteLine("Dead: revive offered " + getUp.gameObject.activeSelf + " with " + Life.balance + " life");
@@ -33,7 +33,7 @@ public static class Program
 		Play(12f);
 		Console.WriteLine("Revived, 12 s later: lives " + Life.balance + ", time " + Timer.secondsCount + " s, level " + Level.manager.level);
 
-		HitFirst(12, "another stump");
+		RunInto(12, "another stump");
 		Play(0.5f);
 		if (getUp.gameObject.activeSelf)
 		{
@@ -53,6 +53,7 @@ public static class Program
 
 	static float playerZ, collectorZ;
 	static int frames;
+	static GameObject hazard;
 
 	/// <summary>Steps frames while a player steers toward the next pickup and jumps now and then,
 	/// and sends the contacts that the physics engine would.</summary>
@@ -72,11 +73,11 @@ public static class Program
 	static void Steer()
 	{
 		Transform player = Player.controller.transform;
-		GameObject target = null;
+		GameObject target = hazard;
 		foreach (GameObject go in Host.SceneObjects())
 		{
 			float ahead = go.transform.position.z - player.position.z;
-			if ((go.layer == 10 || go.layer == 4 || go.layer == 23) && go.activeInHierarchy && ahead > 2f && ahead < 25f
+			if (hazard == null && (go.layer == 10 || go.layer == 4 || go.layer == 23) && go.activeInHierarchy && ahead > 2f && ahead < 25f
 				&& (target == null || go.transform.position.z < target.transform.position.z)) target = go;
 		}
 		if (target != null && target.transform.position.x < player.position.x - 1f) Host.Press(KeyCode.A);
@@ -95,7 +96,7 @@ public static class Program
 		{
 			if (!go.activeInHierarchy || go.GetComponent<Collider>() == null) continue;
 			Vector3 p = go.transform.position;
-			if (pickups.Contains(go.layer) && p.z > playerZ && p.z <= player.position.z
+			if ((pickups.Contains(go.layer) || go == hazard) && p.z > playerZ && p.z <= player.position.z
 				&& (go.layer == 11 || Mathf.Abs(p.x - player.position.x) < 1.6f))
 				player.gameObject.SendMessage("OnTriggerEnter", go.GetComponent<Collider>());
 			if (passed.Contains(go.layer) && go.transform.parent == null && p.z > collectorZ && p.z <= collector.position.z)
@@ -105,14 +106,14 @@ public static class Program
 		collectorZ = collector.position.z;
 	}
 
-	/// <summary>The player runs into the nearest hazard of the layer ahead.</summary>
-	static void HitFirst(int layer, string what)
+	/// <summary>The player steers into the nearest hazard of the layer ahead and runs until it hits.</summary>
+	static void RunInto(int layer, string what)
 	{
-		GameObject hazard = null;
 		foreach (GameObject go in Host.SceneObjects())
-			if (go.layer == layer && go.activeInHierarchy && go.transform.position.z > playerZ
+			if (go.layer == layer && go.activeInHierarchy && go.transform.position.z > playerZ + 10f
 				&& (hazard == null || go.transform.position.z < hazard.transform.position.z)) hazard = go;
-		Console.WriteLine("The runner hits " + what);
-		Player.controller.gameObject.SendMessage("OnTriggerEnter", hazard.GetComponent<Collider>());
+		Console.WriteLine("The runner steers into " + what);
+		for (int i = 0; i < 400 && !Player.controller.isDead; i++) Play(0.025f);
+		hazard = null;
 	}
 }
