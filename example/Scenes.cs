@@ -200,6 +200,10 @@ public static class Scenes
 		level.bush = Many(9, i => Blank("Bush" + i));
 		level.outsideTrees = Many(9, i => Blank("OutsideTrees" + i));
 		level.decoLayout = Many(3, i => Blank("Decoration" + i));
+		// The first decoration has a jogger with a legacy running animation.
+		GameObject jogger = Make("Jogger", level.decoLayout[0].gameObject);
+		jogger.AddComponent<Animation>();
+		jogger.AddComponent<AnimationController>();
 		level.levelDestroyer = Blank("Destroyer");
 
 		// Obstacle 0 is a stump (layer 12), obstacle 1 a fence with a branch (layer 13).

@@ -255,6 +255,8 @@ public class JobTests : GameTest
 		Assert.Equal("1000\ncoins", selector.charCost.text);
 		Assert.Equal("US$\n0,99", selector.charPrice.text);
 		Assert.True(selector.Buy.activeSelf);
+		Host.Run(0.55f);
+		Assert.Equal(1.5f, list.characters[3].GetChild(0).localScale.x);
 		Assert.True(selector.startButton.GetComponent<Button>().interactable);
 		selector.startButton.GetComponent<SelectCharacter>().StartButton();
 		Assert.Equal(1, P31Prefs.getInt("charLock3"));
@@ -401,6 +403,11 @@ public class JobTests : GameTest
 		Assert.Equal(0f, audio.themeAudio.volume);
 		audio.PlaySteps(false);
 		Assert.False(audio.stepsAudio.isPlaying);
+		Gameplay(15);
+		Scenes.Find<Countdown>().StartCountdown();
+		Assert.True(Audio.manager.altIntroAudio.isPlaying);
+		Audio.manager.AlternativeDeath();
+		Assert.Contains(Audio.manager.altFallAudio.clip, Audio.manager.pewFall);
 	}
 
 	[Fact]
@@ -423,8 +430,11 @@ public class JobTests : GameTest
 		waterBoy.transform.GetChild(1).SendMessage("OnTriggerEnter", Player.controller.GetComponent<Collider>());
 		Assert.False(waterBoy.GetComponent<Collider>().enabled);
 		Transform animal = Object.Instantiate(Level.manager.animal[0], new Vector3(3f, 0f, 0f), Quaternion.identity);
+		Animation jogger = Object.Instantiate(Level.manager.decoLayout[0]).GetChild(0).GetComponent<Animation>();
 		Host.Run(0.5f);
 		Assert.True(animal.position.x < 3f);
+		Assert.Equal("correndo", jogger.playing);
+		Assert.Equal(0.5f, jogger["correndo"].speed);
 	}
 
 	[Fact]
