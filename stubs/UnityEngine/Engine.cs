@@ -177,6 +177,13 @@ namespace UnityEngine
 			r.frame = frame;
 		}
 
+		static Invocation Earliest()
+		{
+			Invocation earliest = null;
+			foreach (Invocation i in invokes) if (earliest == null || i.time < earliest.time) earliest = i;
+			return earliest;
+		}
+
 		internal static void Step(float seconds)
 		{
 			frame++;
@@ -187,10 +194,8 @@ namespace UnityEngine
 				if (!m.started && m.live) { m.started = true; Call(m, "Start"); }
 			foreach (MonoBehaviour m in Live())
 				if (m.started && m.live) Call(m, "Update");
-			while (invokes.Exists(i => i.time <= Time.time))
+			for (Invocation due; (due = Earliest()) != null && due.time <= Time.time; )
 			{
-				Invocation due = invokes.Find(i => i.time <= Time.time);
-				foreach (Invocation i in invokes) if (i.time < due.time) due = i;
 				invokes.Remove(due);
 				if (!due.owner.destroyed) Call(due.owner, due.method);
 			}
