@@ -91,7 +91,7 @@ public static class Program
 		Transform player = Player.controller.transform;
 		Transform collector = Scenes.Find<GarbageCollector>().transform;
 		List<int> pickups = new List<int> { 4, 10, 11, 20, 21, 22, 23 };
-		List<int> passed = new List<int> { 14, 18, 20, 21, 22, 23 };
+		List<int> passed = new List<int> { 14, 18, 20, 21, 22, 23, 27 };
 		foreach (GameObject go in Host.SceneObjects())
 		{
 			if (!go.activeInHierarchy || go.GetComponent<Collider>() == null) continue;
@@ -99,7 +99,7 @@ public static class Program
 			if ((pickups.Contains(go.layer) || go == hazard) && p.z > playerZ && p.z <= player.position.z
 				&& (go.layer == 11 || Mathf.Abs(p.x - player.position.x) < 1.6f))
 				player.gameObject.SendMessage("OnTriggerEnter", go.GetComponent<Collider>());
-			if (passed.Contains(go.layer) && go.transform.parent == null && p.z > collectorZ && p.z <= collector.position.z)
+			if (passed.Contains(go.layer) && (go.transform.parent == null || go.layer == 27) && p.z > collectorZ && p.z <= collector.position.z)
 				collector.gameObject.SendMessage("OnTriggerEnter", go.GetComponent<Collider>());
 		}
 		playerZ = player.position.z;

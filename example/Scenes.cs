@@ -212,6 +212,8 @@ public static class Scenes
 			GameObject obstacle = Prefab("Obstacle" + i, "obstacle" + i);
 			obstacle.AddComponent<Collider>();
 			Trigger(obstacle, i == 0 ? "Stump" : "Branch", 12 + i);
+			// Passed by the garbage collector, which hands on its parent.
+			Trigger(obstacle, "Passed", 27);
 			return obstacle.transform;
 		});
 		level.animal = Many(9, i =>
@@ -255,7 +257,7 @@ public static class Scenes
 		GameObject photographer = Prefab("Photographer", "photographer");
 		Make("Model", photographer);
 		Trigger(photographer, "Flash", 28);
-		Trigger(photographer, "Stand", 0);
+		Trigger(photographer, "Stand", 27);
 		level.photographer = photographer.transform;
 
 		GameObject coins = Prefab("Coins");
@@ -322,6 +324,10 @@ public static class Scenes
 		countdown.panelHUD = hud;
 		countdown.energy = energy;
 
+		// Menu and GameOver update before the panels that they check, as a script execution
+		// order would keep them, so that Escape only closes an open panel.
+		GameObject menu = Make("Menu", canvas);
+		GameObject gameOver = Make("PanelGameOver", canvas, 0, false);
 		GameObject everyplay = Make("Everyplay", canvas, 0, false);
 		EveryplayButtons recording = everyplay.AddComponent<EveryplayButtons>();
 		recording.shareButton = Make("Share", everyplay, 0, false);
@@ -335,7 +341,6 @@ public static class Scenes
 		rate.starStatus = new[] { Sprite("starOff"), Sprite("starOn") };
 		rate.starImage = Many(5, i => Picture(game.panelRate, "Star" + i));
 
-		GameObject menu = Make("Menu", canvas);
 		menu.AddComponent<Menu>().everyplay = everyplay;
 		menu.AddComponent<FirstAlerts>().panelRate = game.panelRate;
 		Make("Characters", menu).AddComponent<ChangeScene>().sceneNumber = 2;
@@ -348,7 +353,6 @@ public static class Scenes
 		getUp.getUpImage = getUp.gameObject.AddComponent<Image>();
 		getUp.buttonSprite = new[] { Sprite("life"), Sprite("video") };
 
-		GameObject gameOver = Make("PanelGameOver", canvas, 0, false);
 		game.panelGameOver = gameOver;
 		game.finalScore = Label(gameOver, "FinalScore");
 		game.bestScore = Label(gameOver, "BestScore");
@@ -448,7 +452,7 @@ public static class Scenes
 		selector.gameObject.AddComponent<AudioSource>();
 		selector.gameObject.AddComponent<Collider>();
 		selector.Buy = Make("Buy", canvas, 0, false);
-		selector.Buy.AddComponent<BuyProduct>().productId = "character7";
+		selector.Buy.AddComponent<BuyProduct>();
 		selector.Facebook = Make("Facebook", canvas, 0, false);
 		selector.charName = Label(canvas, "CharName");
 		selector.charDescription = Label(canvas, "CharDescription");

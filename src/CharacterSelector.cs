@@ -95,6 +95,7 @@ public class CharacterSelector : MonoBehaviour {
             {
                 charPrice.text = "R$\n" + charDetails.price;
             }
+            Buy.GetComponent<BuyProduct>().productId = "character" + charNumber;
             Buy.SetActive(true);
         }
         else

@@ -79,6 +79,7 @@ public class Cheats : MonoBehaviour {
 	public void Money() {
 		int bank = PlayerPrefs.GetInt("bank");
 		PlayerPrefs.SetInt("bank", bank + 1000);
+		Bank.manager.Refresh();
 		Audio.manager.PlayMoedas();
 	}
 }

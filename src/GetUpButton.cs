@@ -18,6 +18,7 @@ public class GetUpButton : MonoBehaviour {
 		EtceteraAndroidManager.alertButtonClickedEvent += alertButtonClickedEvent;
 		EtceteraAndroidManager.alertCancelledEvent += alertCancelledEvent;
 		time = 5f;
+		canCount = true;
 		int button = 0;
 		if (Life.balance > 0) {
 			button = 0;

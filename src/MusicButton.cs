@@ -37,6 +37,7 @@ public class MusicButton : MonoBehaviour {
 
 		//audio manager can control the background music
 		Audio.manager.canPlayTheme = true;
+		Audio.manager.themeAudio.volume = 0.3f;
 
 		//change the button information
 		GetComponent<Image>().sprite = musicButtonSprite[0];

@@ -82,6 +82,11 @@ public class JobTests : GameTest
 		Assert.Equal(6, level.levelEverything.Count);
 		Assert.False(first.gameObject.activeSelf);
 		Assert.Contains(first, level.levelGarbage);
+		GameObject obstacle = Host.SceneObjects().Find(go => go.tag.StartsWith("obstacle"));
+		Scenes.Find<GarbageCollector>().SendMessage("OnTriggerEnter", obstacle.transform.GetChild(1).GetComponent<Collider>());
+		Assert.Contains(obstacle.transform, level.levelGarbage);
+		for (int i = 0; i < 5 && !obstacle.activeSelf; i++) Touch(11, level.levelEverything[i + 1].gameObject);
+		Assert.True(obstacle.activeSelf);
 		Assert.NotEmpty(Host.SceneObjects().FindAll(go => go.tag == "npc"));
 	}
 
@@ -175,6 +180,9 @@ public class JobTests : GameTest
 		Assert.True(Game.manager.panelGameOver.activeSelf);
 		Assert.True(Audio.manager.blackEndAudio.isPlaying);
 		Game game = Game.manager;
+		Scenes.Find<Options>().ShowOptions();
+		Tap(KeyCode.Escape);
+		Assert.True(Game.manager == game);
 		Tap(KeyCode.Escape);
 		Assert.True(Game.manager != game);
 	}
@@ -295,6 +303,10 @@ public class JobTests : GameTest
 		Assert.Equal(restores + 1, IAP.restoresAsked);
 		Tap(KeyCode.Escape);
 		Assert.False(options.gameObject.activeSelf);
+		Gameplay();
+		Assert.Equal(0f, Audio.manager.themeAudio.volume);
+		Scenes.Find<MusicButton>().ChangeMusic();
+		Assert.Equal(0.3f, Audio.manager.themeAudio.volume);
 	}
 
 	[Fact]
@@ -377,6 +389,7 @@ public class JobTests : GameTest
 		cheats.transform.parent.gameObject.SetActive(true);
 		cheats.Money();
 		Assert.Equal(1005, PlayerPrefs.GetInt("bank"));
+		Assert.Equal(1005, Bank.balance);
 		cheats.Characters();
 		Assert.Equal(1, P31Prefs.getInt("charLock46"));
 		cheats.Characters();
@@ -460,5 +473,12 @@ public class JobTests : GameTest
 		Assert.True(GoogleAnalytics.manager != null);
 		Tap(KeyCode.Escape);
 		Assert.True(Scenes.Find<Game>() != null);
+		EveryplayButtons recording = Scenes.Find<EveryplayButtons>();
+		recording.ShowOptions();
+		Tap(KeyCode.Escape);
+		Assert.False(recording.gameObject.activeSelf);
+		Assert.False(Host.QuitRequested);
+		Tap(KeyCode.Escape);
+		Assert.True(Host.QuitRequested);
 	}
 }

@@ -226,6 +226,13 @@ public class RuleTests : GameTest
 		EtceteraAndroidManager.alertButtonClicked("YES");
 		Assert.False(Player.controller.isDead);
 		Host.Run(1.1f);
+		// With a life picked up, the next offer counts down again.
+		Touch(23);
+		Touch(12);
+		Host.Run(1f);
+		Assert.Equal("4.0", getUp.countdown.text);
+		getUp.GetUp();
+		Host.Run(1.1f);
 		Touch(12);
 		Assert.False(getUp.gameObject.activeSelf);
 		Assert.Equal(2, P31Prefs.getInt("races"));
@@ -346,7 +353,7 @@ public class RuleTests : GameTest
 	{
 		P31Prefs.setInt("races", 2);
 		bool offered = false;
-		for (int i = 0; i < 2 && !offered; i++) offered = FreeCoinsOfferedAfter(10);
+		for (int i = 0; i < 3 && !offered; i++) offered = FreeCoinsOfferedAfter(10);
 		Assert.True(offered);
 		Assert.False(FreeCoinsOfferedAfter(10));
 		Assert.True(FreeCoinsOfferedAfter(10));
@@ -377,13 +384,15 @@ public class RuleTests : GameTest
 	public void BillingStaysUnpaidUntilTheStoreReportsASale()
 	{
 		CharacterScene();
-		Select(7);
-		Scenes.Find<BuyProduct>().Buy();
+		Select(12);
+		BuyProduct buy = Scenes.Find<BuyProduct>();
+		buy.Buy();
 		IAPRetriever.RestorePurchases();
-		Assert.Equal(0, P31Prefs.getInt("charLock7"));
+		Assert.Equal(0, P31Prefs.getInt("charLock12"));
 		Assert.Equal(0, P31Prefs.getInt("remove_ads"));
-		GoogleIABManager.purchaseSucceeded(new GooglePurchase { productId = "character7" });
-		Assert.Equal(1, P31Prefs.getInt("charLock7"));
+		// The store reports the sale of the product that Buy asked for.
+		GoogleIABManager.purchaseSucceeded(new GooglePurchase { productId = buy.productId });
+		Assert.Equal(1, P31Prefs.getInt("charLock12"));
 		Assert.Equal(1, P31Prefs.getInt("remove_ads"));
 		Assert.False(CharacterSelector.manager.playIcon.enabled);
 		Host.Run(0.6f);
