@@ -62,9 +62,8 @@ public class AdHandler : MonoBehaviour
     {
         // Try Chartboost
         log("interstitialFailedToReceiveAdEvent: " + error);
-        // Checks the "game_over" location, but shows the "None" location.
         if (Chartboost.hasCachedInterstitial("game_over"))
-            Chartboost.showInterstitial("None");
+            Chartboost.showInterstitial("game_over");
     }
 
     void didCompleteAdbuddizVideo()
@@ -119,7 +118,7 @@ public class AdHandler : MonoBehaviour
         if (P31Prefs.getInt("remove_ads") != 1)
             if (Chartboost.hasCachedInterstitial(location))
             {
-                Chartboost.showInterstitial("None");
+                Chartboost.showInterstitial(location);
             }
             else if (AdMob.isInterstitalReady())
             {

@@ -32,6 +32,10 @@ public class AlertsButton : MonoBehaviour {
 			DisableAlerts();
 		}
 	}
+
+	void OnDisable(){
+		EtceteraAndroidManager.alertButtonClickedEvent -= alertButtonClicked;
+	}
 	
 	public void ChangeAlerts(){
 

@@ -59,9 +59,11 @@ public class EveryplayButtons : MonoBehaviour {
 	}
 	
 	void Start() {
-		// Subscribed with no matching unsubscribe, so the handler stays attached after this object
-		// is destroyed.
 		Everyplay.FaceCamRecordingPermission += CheckForRecordingPermission;
+	}
+
+	void OnDestroy() {
+		Everyplay.FaceCamRecordingPermission -= CheckForRecordingPermission;
 	}
 
 	public void ShowOptions() {

@@ -27,7 +27,7 @@ public class Follow : MonoBehaviour {
 			// Once play starts, the main camera's distance depends on orientation and overrides
 			// the countdown value.
 			if (mainCamera && Game.manager.started) {
-				if (Screen.orientation == ScreenOrientation.Landscape) {
+				if (Screen.orientation == ScreenOrientation.Landscape || Screen.orientation == ScreenOrientation.LandscapeRight) {
 					distanceZ = -6;
 				} else {
 					distanceZ = -8;

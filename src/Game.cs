@@ -332,12 +332,12 @@ public class Game : MonoBehaviour {
 		
 		PlayerPrefs.SetInt("bank", Bank.balance);
 		
-		// Decodes the lifetime coin total; above 50000 it resets to 0 so that multiplying by up to
-		// 19 stays within int range.
+		// Decodes the lifetime coin total; it resets to 0 where multiplying by up to 19 would leave
+		// int range.
 		int randomUselessNumberOfDeath = PlayerPrefs.GetInt("randomUselessNumberOfDeath")/17;
 		
 		//Prevention (overflow)
-		if (randomUselessNumberOfDeath > 50000) {
+		if (randomUselessNumberOfDeath > int.MaxValue / 19 - Bank.manager.newCoins) {
 			randomUselessNumberOfDeath = 0;
 		}
 		

@@ -88,6 +88,7 @@ public class GetUpButton : MonoBehaviour {
 			}
 		} else {
 			Game.manager.GameOver();
+			gameObject.SetActive(false);
 		}
 		// Counted on every press, so the video offer is never made again after the first revive.
 		getUpCount++;

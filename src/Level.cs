@@ -259,7 +259,7 @@ public class Level : MonoBehaviour {
 			for (int i = 0; i < levelGarbage.Count; i++){
 				if (levelGarbage[i].tag == trackTag){
 					//check if the recicled object if the same color, if it isn't use the main material
-					if (levelGarbage[i].GetComponent<Renderer>().material != terrainMaterial[levelTheme]){
+					if (levelGarbage[i].GetComponent<Renderer>().sharedMaterial != terrainMaterial[levelTheme]){
 						waitRecicle = false;
 					}
 					//if it is, re-enable it
@@ -445,7 +445,8 @@ public class Level : MonoBehaviour {
 	int wallCount;
 	void PutObstacle (int xPosition){
 		//this loop serves so different numbers of obstacles can spanw
-		for (int i = 0; i < Random.Range (0, 3); i++){
+		int quantity = Random.Range (0, 3);
+		for (int i = 0; i < quantity; i++){
 			bool waitRecicle = false;
 
 			//wall spawn, beginning the level
@@ -668,11 +669,10 @@ public class Level : MonoBehaviour {
 			}
 		
 			//check which type of path is getting generated
-			while (trackStyle == 2 && randomNPCposition == 2){
+			while (trackStyle == 2 && npcPosition[randomNPCposition] == 2){
 				randomNPCposition = Random.Range (0, 3);
 			}
-			// randomNPCposition is never -2, so this loop never runs.
-			while (trackStyle == 3 && randomNPCposition == -2){
+			while (trackStyle == 3 && npcPosition[randomNPCposition] == -2){
 				randomNPCposition = Random.Range (0, 3);
 			}
 

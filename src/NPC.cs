@@ -97,7 +97,6 @@ public class NPC : MonoBehaviour
 
 	public void Jump()
 	{
-		animator.SetTrigger("jump");
 		if (charNumber != 19)
 		{
 			animator.SetTrigger("jump");

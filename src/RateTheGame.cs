@@ -40,11 +40,8 @@ public class RateTheGame : MonoBehaviour {
     }
 	
 	void RateCoins(){
-		// Grants 300 coins live only when the player is dead, yet always adds 50 to the saved bank
-		// value.
-		if (Player.controller.isDead) {
-			Bank.manager.ChangeBalance(300);
-		}
+		// The 50 coins go to the live balance and the saved bank value alike.
+		Bank.manager.ChangeBalance(50);
 		PlayerPrefs.SetInt("bank",PlayerPrefs.GetInt("bank")+50);
 		PlayerPrefs.SetInt("rate",1);
 	}

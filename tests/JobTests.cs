@@ -77,16 +77,18 @@ public class JobTests : GameTest
 		Gameplay();
 		Level level = Level.manager;
 		Assert.Equal(5, level.levelEverything.Count);
-		Transform first = level.levelEverything[0];
-		Touch(11, first.gameObject);
+		// The next segment never has the newest one's layout, so that one waits in the garbage.
+		Transform newest = level.levelEverything[4];
+		Touch(11, newest.gameObject);
 		Assert.Equal(6, level.levelEverything.Count);
-		Assert.False(first.gameObject.activeSelf);
-		Assert.Contains(first, level.levelGarbage);
+		Assert.False(newest.gameObject.activeSelf);
+		Assert.Contains(newest, level.levelGarbage);
 		GameObject obstacle = Host.SceneObjects().Find(go => go.tag.StartsWith("obstacle"));
 		Scenes.Find<GarbageCollector>().SendMessage("OnTriggerEnter", obstacle.transform.GetChild(1).GetComponent<Collider>());
 		Assert.Contains(obstacle.transform, level.levelGarbage);
-		for (int i = 0; i < 5 && !obstacle.activeSelf; i++) Touch(11, level.levelEverything[i + 1].gameObject);
+		for (int i = 0; i < 4 && !(obstacle.activeSelf && newest.gameObject.activeSelf); i++) Touch(11, level.levelEverything[i].gameObject);
 		Assert.True(obstacle.activeSelf);
+		Assert.True(newest.gameObject.activeSelf);
 		Assert.NotEmpty(Host.SceneObjects().FindAll(go => go.tag == "npc"));
 	}
 

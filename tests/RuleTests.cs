@@ -255,7 +255,7 @@ public class RuleTests : GameTest
 	public void BestTimeKeepsTheRecordAndTheCoinTotalResets()
 	{
 		P31Prefs.setFloat("bestTime", 100f);
-		PlayerPrefs.SetInt("randomUselessNumberOfDeath", 50001 * 17);
+		PlayerPrefs.SetInt("randomUselessNumberOfDeath", int.MaxValue / 19 * 17);
 		Gameplay();
 		StartRun();
 		Touch(10);
@@ -413,6 +413,9 @@ public class RuleTests : GameTest
 		Assert.Equal(0, Bank.balance);
 		EtceteraAndroidManager.alertButtonClicked("SIM");
 		Assert.Equal(50, Bank.balance);
+		Scenes.Find<Options>().ShowOptions();
+		EtceteraAndroidManager.alertButtonClicked("Yes");
+		Assert.Equal(0, P31Prefs.getInt("alerts"));
 
 		P31Prefs.setInt("races", 1);
 		Gameplay();

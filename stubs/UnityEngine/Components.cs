@@ -135,7 +135,15 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public Material material;
+		public Material sharedMaterial;
+		Material copy;
+
+		// As in Unity, reading material gives this renderer its own copy of the shared one.
+		public Material material
+		{
+			get { if (sharedMaterial != null && sharedMaterial != copy) sharedMaterial = copy = new Material { name = sharedMaterial.name + " (Instance)" }; return sharedMaterial; }
+			set { sharedMaterial = value; }
+		}
 	}
 
 	public class Material : Object { }

@@ -76,6 +76,7 @@ namespace UnityEngine
 			go.SetActive(false);
 			foreach (Transform child in go.transform.children.ToArray()) Destroy(child.gameObject);
 			go.transform.parent = null;
+			foreach (Component c in go.components) if (c is MonoBehaviour m && m.awoken) Call(m, "OnDestroy");
 			go.destroyed = true;
 			foreach (Component c in go.components) c.destroyed = true;
 			objects.Remove(go);

@@ -1,5 +1,5 @@
 // Stand-in for Unity's scene objects: Object, GameObject, Component, Behaviour and MonoBehaviour,
-// with the message lifecycle that Unity runs (Awake, OnEnable, Start, Update, OnDisable).
+// with the message lifecycle that Unity runs (Awake, OnEnable, Start, Update, OnDisable, OnDestroy).
 using System;
 using System.Collections;
 using System.Collections.Generic;

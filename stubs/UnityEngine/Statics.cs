@@ -59,7 +59,7 @@ namespace UnityEngine
 		public static void OpenURL(string url) { openedURLs.Add(url); }
 	}
 
-	public enum ScreenOrientation { Portrait, Landscape }
+	public enum ScreenOrientation { Portrait, LandscapeLeft, LandscapeRight, Landscape = LandscapeLeft }
 
 	/// <summary>Size and orientation are set by the host.</summary>
 	public static class Screen
