@@ -141,7 +141,7 @@ namespace UnityEngine
 		// As in Unity, reading material gives this renderer its own copy of the shared one.
 		public Material material
 		{
-			get { if (sharedMaterial != null && sharedMaterial != copy) sharedMaterial = copy = new Material { name = sharedMaterial.name + " (Instance)" }; return sharedMaterial; }
+			get { if (sharedMaterial != null && sharedMaterial != copy) sharedMaterial = copy = new Material(); return sharedMaterial; }
 			set { sharedMaterial = value; }
 		}
 	}
