@@ -124,7 +124,7 @@ public class AdHandler : MonoBehaviour
             {
                 AdMob.displayInterstital();
             }
-            else if ((AdBuddizBinding.IsReadyToShowAd()))
+            else if (AdBuddizBinding.IsReadyToShowAd())
             {
                 AdBuddizBinding.ShowAd();
             }

@@ -179,11 +179,11 @@ public class Game : MonoBehaviour {
 			                                 .SetEventCategory("Used character")
 			                                 .SetEventAction(charNames[chosenChar]));
 			                                 
-			GoogleAnalytics.manager.LogEvent("Race Stats", "Time","Seconds", (long)Timer.secondsCount);
-			GoogleAnalytics.manager.LogEvent("Race Stats", "Collected coins","Total", (long)Bank.manager.newCoins);
-			GoogleAnalytics.manager.LogEvent("Race Stats", "Collected bottles","Total", (long)Level.manager.water);
+			GoogleAnalytics.manager.LogEvent("Race Stats", "Time","Seconds", Timer.secondsCount);
+			GoogleAnalytics.manager.LogEvent("Race Stats", "Collected coins","Total", Bank.manager.newCoins);
+			GoogleAnalytics.manager.LogEvent("Race Stats", "Collected bottles","Total", Level.manager.water);
 			
-			GoogleAnalytics.manager.LogEvent("Race Stats", "Jumps","Total", (long)Player.controller.jumps);
+			GoogleAnalytics.manager.LogEvent("Race Stats", "Jumps","Total", Player.controller.jumps);
 		}
 		
 		CheckAchievements();
@@ -217,8 +217,8 @@ public class Game : MonoBehaviour {
         // for the leaderboard.
         int gold = PlayerPrefs.GetInt("randomUselessNumberOfDeath") / 17;
 
-        PlayGameServices.submitScore("CgkI_uye1vUVEAIQIw", (long)Timer.secondsCount);
-        PlayGameServices.submitScore("CgkI_uye1vUVEAIQIg", (long)gold);
+        PlayGameServices.submitScore("CgkI_uye1vUVEAIQIw", Timer.secondsCount);
+        PlayGameServices.submitScore("CgkI_uye1vUVEAIQIg", gold);
 
         if (P31Prefs.getInt("tutorial") == 1 || startCount  > 1) {
 			PlayGameServices.unlockAchievement("CgkI_uye1vUVEAIQAg", true);
@@ -320,13 +320,13 @@ public class Game : MonoBehaviour {
 			P31Prefs.setInt("tutorial", 1);
 		}
 		P31Prefs.setInt("life",Life.balance);
-		P31Prefs.setFloat("lastTime",(float)Timer.secondsCount);
+		P31Prefs.setFloat("lastTime",Timer.secondsCount);
 		
 		if (Timer.secondsCount > P31Prefs.getFloat("bestTime")) {
-			P31Prefs.setFloat("bestTime",(float)Timer.secondsCount);
+			P31Prefs.setFloat("bestTime",Timer.secondsCount);
 			
 			if(GoogleAnalytics.manager != null){
-				GoogleAnalytics.manager.LogEvent("Career Stats", "Best Time","Seconds", (long)Timer.secondsCount);
+				GoogleAnalytics.manager.LogEvent("Career Stats", "Best Time","Seconds", Timer.secondsCount);
 			}
 		}
 		

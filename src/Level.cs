@@ -160,7 +160,7 @@ public class Level : MonoBehaviour {
 		}
 
 		if (!waitRecicle){
-			newLevelUp = Instantiate (levelUp, new Vector3 (0, 0, totalDistance - 30), Quaternion.Euler (0, 180, 0)) as Transform;
+			newLevelUp = Instantiate (levelUp, new Vector3 (0, 0, totalDistance - 30), Quaternion.Euler (0, 180, 0));
 		}
 
 		// Set here, but NewSpecial overwrites it from the distance check before reading it.
@@ -279,7 +279,7 @@ public class Level : MonoBehaviour {
 		// Walls, trees, decoration and the destroyer are children of the track, so they are
 		// created only with a new track and come back with a recycled one.
 		if (!waitRecicle){
-			newTrack = Instantiate (trackLayout[trackStyle], new Vector3 (0, 0, totalDistance - 30), Quaternion.identity) as Transform;
+			newTrack = Instantiate (trackLayout[trackStyle], new Vector3 (0, 0, totalDistance - 30), Quaternion.identity);
 			newTrack.GetComponent<Renderer>().material = terrainMaterial[levelTheme];
 
 			NewDestroyer ();
@@ -316,7 +316,7 @@ public class Level : MonoBehaviour {
 	/// </summary>
 	public Transform levelDestroyer;
 	void NewDestroyer (){
-		Transform newDestroyer = (Transform)Instantiate (levelDestroyer);
+		Transform newDestroyer = Instantiate (levelDestroyer);
 		newDestroyer.parent = newTrack;
 		// Sits 30 units ahead of its track's origin.
 		newDestroyer.localPosition = new Vector3 (0, 0, 30);
@@ -360,7 +360,7 @@ public class Level : MonoBehaviour {
 		for (int i = 0; i < plantCount; i++){
 			newtree = Instantiate (tree[levelTheme]);
 			newtree.parent = newTrack;
-			newtree.localPosition = new Vector3 (Random.Range (-6, -16), 0f, (float)Random.Range (-12, 12));
+			newtree.localPosition = new Vector3 (Random.Range (-6, -16), 0f, Random.Range (-12, 12));
 			// Z scale copies the old X scale, not the new random one.
 			newtree.localScale = new Vector3 (Random.Range (0.75f, 1f), Random.Range (0.75f, 1.25f), newtree.localScale.x);
 			int randomPosition = Random.Range (0, 3);
@@ -371,7 +371,7 @@ public class Level : MonoBehaviour {
 		for (int i = 0; i < plantCount; i++){
 			newtree = Instantiate (tree[levelTheme]);
 			newtree.parent = newTrack;
-			newtree.localPosition = new Vector3 (Random.Range (6, 16), 0f, (float)Random.Range (-12, 12));
+			newtree.localPosition = new Vector3 (Random.Range (6, 16), 0f, Random.Range (-12, 12));
 			newtree.localScale = new Vector3 (Random.Range (0.75f, 1f), Random.Range (0.75f, 1.25f), newtree.localScale.x);
 			int randomPosition = Random.Range (0, 3);
 			newtree.localRotation = Quaternion.Euler (0, plantRotations[randomPosition], 0);
@@ -573,7 +573,7 @@ public class Level : MonoBehaviour {
 			
 			if (!waitRecicle){
 				//creation
-				newWaterboy = Instantiate (waterBoy, new Vector3 (waterPosition[randomPosition], -0.05f, totalDistance - 60), Quaternion.identity) as Transform;
+				newWaterboy = Instantiate (waterBoy, new Vector3 (waterPosition[randomPosition], -0.05f, totalDistance - 60), Quaternion.identity);
 			}
 			
 			//flips the waterboy
@@ -703,7 +703,7 @@ public class Level : MonoBehaviour {
 			
 			if (!waitRecicle){
 				//creation
-				newNPC = Instantiate (npc, new Vector3 (npcPosition[randomNPCposition], 0.8f, totalDistance - NPCz), Quaternion.identity) as Transform;
+				newNPC = Instantiate (npc, new Vector3 (npcPosition[randomNPCposition], 0.8f, totalDistance - NPCz), Quaternion.identity);
 			}
 		}
 	}

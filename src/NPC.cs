@@ -61,7 +61,7 @@ public class NPC : MonoBehaviour
 			npcList.Add(charNumber);
 		}
 		
-		Transform go = Instantiate(character[charNumber]) as Transform;
+		Transform go = Instantiate(character[charNumber]);
 		go.parent = transform;
 		go.localPosition = new Vector3(0, -0.35f, 0);
 		go.localScale = new Vector3(13.5f, 13.5f, 13.5f);

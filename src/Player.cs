@@ -34,7 +34,7 @@ public class Player : MonoBehaviour
         // arrays must stay in the same order and cover every saved index.
         int chosenCharacter = PlayerPrefs.GetInt("chosenChar");
         controller = GetComponent<Player>();
-        currentCharacter = (Transform)Instantiate(character[chosenCharacter]);
+        currentCharacter = Instantiate(character[chosenCharacter]);
         currentCharacter.parent = transform;
         // Normal size and offset; Giant enlarges the model and later restores exactly these
         // values.
