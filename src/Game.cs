@@ -334,26 +334,26 @@ public class Game : MonoBehaviour {
 		
 		// Decodes the lifetime coin total; it resets to 0 where multiplying by up to 19 would leave
 		// int range.
-		int randomUselessNumberOfDeath = PlayerPrefs.GetInt("randomUselessNumberOfDeath")/17;
+		int lifetimeCoins = PlayerPrefs.GetInt("randomUselessNumberOfDeath")/17;
 		
 		//Prevention (overflow)
-		if (randomUselessNumberOfDeath > int.MaxValue / 19 - Bank.manager.newCoins) {
-			randomUselessNumberOfDeath = 0;
+		if (lifetimeCoins > int.MaxValue / 19 - Bank.manager.newCoins) {
+			lifetimeCoins = 0;
 		}
 		
 		// The same total is stored under four keys with different multipliers; only the times-17
 		// key is read back here.
-		PlayerPrefs.SetInt("randomUselessNumberOfDeath", ((randomUselessNumberOfDeath+Bank.manager.newCoins)*17));
-		PlayerPrefs.SetInt("randomUselessNumberOfLife", ((randomUselessNumberOfDeath+Bank.manager.newCoins)*19));
+		PlayerPrefs.SetInt("randomUselessNumberOfDeath", ((lifetimeCoins+Bank.manager.newCoins)*17));
+		PlayerPrefs.SetInt("randomUselessNumberOfLife", ((lifetimeCoins+Bank.manager.newCoins)*19));
 		
-		PlayerPrefs.SetInt("randomNumberChosenByDevil", ((randomUselessNumberOfDeath+Bank.manager.newCoins)*16));
-		PlayerPrefs.SetInt("randomNumberChosenByGod", ((randomUselessNumberOfDeath+Bank.manager.newCoins)*18));
+		PlayerPrefs.SetInt("randomNumberChosenByDevil", ((lifetimeCoins+Bank.manager.newCoins)*16));
+		PlayerPrefs.SetInt("randomNumberChosenByGod", ((lifetimeCoins+Bank.manager.newCoins)*18));
 		
-		//Store random number of races to device
+		//Store number of races to device
 		
-		int randomUselessRaceCount = P31Prefs.getInt("races");
+		int raceCount = P31Prefs.getInt("races");
 		
-		P31Prefs.setInt("races",(randomUselessRaceCount+1));
+		P31Prefs.setInt("races",(raceCount+1));
 		
 		
 		// The snapshot payload is this fixed string, not the player's values.

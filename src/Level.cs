@@ -385,8 +385,8 @@ public class Level : MonoBehaviour {
 			newBush = Instantiate (bush[levelTheme]);
 			newBush.parent = newTrack;
 			newBush.localPosition = new Vector3 (bushPosition[Random.Range (0, 2)], 0, Random.Range (-8, 8));
-			float second = Random.Range (0.5f, 1f); 
-			newBush.localScale = new Vector3 (second, Random.Range (0.5f, 1f), second);
+			float bushWidth = Random.Range (0.5f, 1f); 
+			newBush.localScale = new Vector3 (bushWidth, Random.Range (0.5f, 1f), bushWidth);
 		}
 	}
 
@@ -500,10 +500,10 @@ public class Level : MonoBehaviour {
 	void NewAnimal (){
 		bool waitRecicle = false;
 		// Odds are 1 in animalChance, which is 5 at first and drops to a floor of 2.
-		int animalchance = Random.Range (0, animalChance);
+		int animalRoll = Random.Range (0, animalChance);
 
 		//chance to create one
-		if (animalchance == 0 && Game.manager.started){
+		if (animalRoll == 0 && Game.manager.started){
 			//positioning
 			int randomPosition = Random.Range (0, 2);
 			
